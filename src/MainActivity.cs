@@ -104,6 +104,7 @@ namespace xm_Gps
                 keshi.Text = i.ToString();
                 keyong.Text = j.ToString();
                 haiba.Text = String.Format("{0:f2}", location.Altitude);
+                DisplayAddress(await ReverseGeocodeCurrentLocation());
             }
         }
 
@@ -192,8 +193,7 @@ namespace xm_Gps
             IList<Address> addressList = await geocoder.GetFromLocationAsync(
                                     _currentLocation.Latitude, _currentLocation.Longitude, 10);
 
-            // First throws if the geocoder returns an empty list.
-            Address address = addressList.First();
+            Address address = addressList.FirstOrDefault();
             return address;
         }
 

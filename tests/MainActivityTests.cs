@@ -61,6 +61,16 @@ public class MainActivityTests
         Assert.Equal(new[] { "", "", "", "", "", "", End }, Labels());
     }
 
+    [Theory]
+    [InlineData(116.3975, 39.9088, "Tiananmen Square\nDongcheng, Beijing, China\n")]
+    [InlineData(0, 0, End)]
+    public void AFixShowsTheAddressOfItsPlaceIfAny(double longitude, double latitude, string status)
+    {
+        Launch();
+        Fix(longitude, latitude, 0);
+        Assert.Equal(status, Label(Resource.Id.labstatus));
+    }
+
     [Fact]
     public void GpsEventsShowTimeToFirstFixAndSatellites()
     {
