@@ -174,13 +174,14 @@ namespace xm_Gps
         protected override void OnResume()
         {
             base.OnResume();
+            lm.RequestLocationUpdates(LocationManager.GpsProvider, 0, 0, this);
         }
 
         protected override void OnPause()
         {
             base.OnPause();
-            // Only the location listener is removed here; the GPS status listener added in
-            // OnCreate stays registered, and OnResume does not request updates again.
+            // Only the location listener is removed here, and OnResume requests its updates again;
+            // the GPS status listener added in OnCreate stays registered.
             lm.RemoveUpdates(this);
         }
 

@@ -91,11 +91,14 @@ public class MainActivityTests
     }
 
     [Fact]
-    public void PauseStopsTheFixes()
+    public void PauseStopsTheFixesUntilResume()
     {
         Launch();
         app.PerformPause();
         Fix(1, 2, 3);
         Assert.Equal("", Label(Resource.Id.labjd));
+        app.PerformResume();
+        Fix(5, 6, 7);
+        Assert.Equal("5.000000", Label(Resource.Id.labjd));
     }
 }
