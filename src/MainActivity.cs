@@ -91,9 +91,7 @@ namespace xm_Gps
                 var i = 0;        // satellites
                 var j = 0;        // xingwei
                 var maxsatellites = gg.MaxSatellites;
-                // The loop stops once i exceeds MaxSatellites, so the visible count shown can be
-                // at most MaxSatellites + 1 even if the iterator has more entries.
-                while (ittrerator.HasNext && (i <= maxsatellites))    // user      visible
+                while (ittrerator.HasNext && (i < maxsatellites))    // user      visible
                 {
                     i++;
                     // Satellites is a Java Iterable, so each element arrives as a Java object and

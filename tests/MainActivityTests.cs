@@ -83,6 +83,16 @@ public class MainActivityTests
     }
 
     [Fact]
+    public void AFixCountsNoMoreThanMaxSatellitesVisible()
+    {
+        Launch();
+        Gps.GetGpsStatus(null).MaxSatellites = 4;
+        Satellites(9, 6);
+        Fix(1, 2, 3);
+        Assert.Equal("4", Label(Resource.Id.labkeshi));
+    }
+
+    [Fact]
     public void GpsSwitchedOffShowsOnProviderDisabled()
     {
         Launch();
