@@ -173,14 +173,15 @@ namespace xm_Gps
         {
             base.OnResume();
             lm.RequestLocationUpdates(LocationManager.GpsProvider, 0, 0, this);
+            lm.AddGpsStatusListener(this);
         }
 
         protected override void OnPause()
         {
             base.OnPause();
-            // Only the location listener is removed here, and OnResume requests its updates again;
-            // the GPS status listener added in OnCreate stays registered.
+            // Both listeners are removed here, and OnResume adds them again.
             lm.RemoveUpdates(this);
+            lm.RemoveGpsStatusListener(this);
         }
 
 

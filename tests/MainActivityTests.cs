@@ -101,13 +101,17 @@ public class MainActivityTests
     }
 
     [Fact]
-    public void PauseStopsTheFixesUntilResume()
+    public void PauseStopsTheFixesAndGpsEventsUntilResume()
     {
         Launch();
         app.PerformPause();
         Fix(1, 2, 3);
-        Assert.Equal("", Label(Resource.Id.labjd));
+        Satellites(9, 6);
+        Gps.SendGpsEvent(GpsEvent.SatelliteStatus);
+        Assert.Equal(new[] { "", "" }, new[] { Label(Resource.Id.labjd), Label(Resource.Id.labkeshi) });
         app.PerformResume();
+        Gps.SendGpsEvent(GpsEvent.SatelliteStatus);
+        Assert.Equal("9", Label(Resource.Id.labkeshi));
         Fix(5, 6, 7);
         Assert.Equal("5.000000", Label(Resource.Id.labjd));
     }

@@ -80,6 +80,8 @@ namespace Android.Locations
 
         public void AddGpsStatusListener(GpsStatus.IListener listener) => statusListeners.Add(listener);
 
+        public void RemoveGpsStatusListener(GpsStatus.IListener listener) => statusListeners.Remove(listener);
+
         public GpsStatus GetGpsStatus(GpsStatus status) => this.status;
 
         // Host side: the provider switched on or off, a fix from it, and the receiver's events.
