@@ -86,17 +86,17 @@ namespace xm_Gps
                 // Passing null lets the manager allocate a new GpsStatus instead of filling an
                 // existing one.
                 GpsStatus gg = lm.GetGpsStatus(null);
-                Java.Lang.IIterable sattelites = gg.Satellites;
-                var ittrerator = sattelites.Iterator();
+                Java.Lang.IIterable satellites = gg.Satellites;
+                var iterator = satellites.Iterator();
                 var i = 0;        // satellites
                 var j = 0;        // xingwei
                 var maxsatellites = gg.MaxSatellites;
-                while (ittrerator.HasNext && (i < maxsatellites))    // user      visible
+                while (iterator.HasNext && (i < maxsatellites))    // user      visible
                 {
                     i++;
                     // Satellites is a Java Iterable, so each element arrives as a Java object and
                     // must be JavaCast to GpsSatellite before UsedInFix can be read.
-                    GpsSatellite oSat = ittrerator.Next().JavaCast<GpsSatellite>();
+                    GpsSatellite oSat = iterator.Next().JavaCast<GpsSatellite>();
                     if (oSat.UsedInFix()) j++;
                 }
                 keshi.Text = i.ToString();
@@ -135,23 +135,23 @@ namespace xm_Gps
                     break;
 
                 case GpsEvent.SatelliteStatus:
-                    // Below code acess satellites
+                    // Below code accesses satellites
                     if (gg != null)
                     {
-                        Java.Lang.IIterable sattelites = gg.Satellites;
-                        var ittrerator = sattelites.Iterator();
+                        Java.Lang.IIterable satellites = gg.Satellites;
+                        var iterator = satellites.Iterator();
                         String Message = null;
-                        int vsiablesatellite = 0, usedsatellite = 0;
-                        while (ittrerator.HasNext)      // user visible
+                        int visiblesatellite = 0, usedsatellite = 0;
+                        while (iterator.HasNext)      // user visible
                         {
-                            vsiablesatellite++;
-                            GpsSatellite oSat = ittrerator.Next().JavaCast<GpsSatellite>();
+                            visiblesatellite++;
+                            GpsSatellite oSat = iterator.Next().JavaCast<GpsSatellite>();
                             // if it's being used in a fix
                             if (oSat.UsedInFix())
                                 usedsatellite++;
                         }
 
-                        keshi.Text = vsiablesatellite.ToString();
+                        keshi.Text = visiblesatellite.ToString();
                         keyong.Text = usedsatellite.ToString();
                     }
                     break;
