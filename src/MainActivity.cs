@@ -85,12 +85,12 @@ namespace xm_Gps
                 wd.Text = string.Format("{0:f6}", _currentLocation.Latitude);
                 // Passing null lets the manager allocate a new GpsStatus instead of filling an
                 // existing one.
-                GpsStatus gg = lm.GetGpsStatus(null);
-                Java.Lang.IIterable satellites = gg.Satellites;
+                GpsStatus gpsStatus = lm.GetGpsStatus(null);
+                Java.Lang.IIterable satellites = gpsStatus.Satellites;
                 var iterator = satellites.Iterator();
                 var i = 0;        // satellites
                 var j = 0;        // xingwei
-                var maxsatellites = gg.MaxSatellites;
+                var maxsatellites = gpsStatus.MaxSatellites;
                 while (iterator.HasNext && (i < maxsatellites))    // user      visible
                 {
                     i++;
@@ -124,21 +124,21 @@ namespace xm_Gps
         /// <param name="e"></param>
         public void OnGpsStatusChanged(GpsEvent e)
         {
-            GpsStatus gg = lm.GetGpsStatus(null);
+            GpsStatus gpsStatus = lm.GetGpsStatus(null);
 
             switch (e)
             {
                 case GpsEvent.FirstFix:
                     // TimeToFirstFix is in milliseconds; dividing by 1000.0 shows seconds with two
                     // decimals, so 12345 ms displays as "12.35".
-                    shijian.Text = String.Format("{0:f2}", gg.TimeToFirstFix / 1000.0);
+                    shijian.Text = String.Format("{0:f2}", gpsStatus.TimeToFirstFix / 1000.0);
                     break;
 
                 case GpsEvent.SatelliteStatus:
                     // Below code accesses satellites
-                    if (gg != null)
+                    if (gpsStatus != null)
                     {
-                        Java.Lang.IIterable satellites = gg.Satellites;
+                        Java.Lang.IIterable satellites = gpsStatus.Satellites;
                         var iterator = satellites.Iterator();
                         String Message = null;
                         int visiblesatellite = 0, usedsatellite = 0;
