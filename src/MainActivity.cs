@@ -88,19 +88,19 @@ namespace xm_Gps
                 GpsStatus gpsStatus = lm.GetGpsStatus(null);
                 Java.Lang.IIterable satellites = gpsStatus.Satellites;
                 var iterator = satellites.Iterator();
-                var i = 0;        // satellites
-                var j = 0;        // xingwei
+                var visiblesatellite = 0;
+                var usedsatellite = 0;
                 var maxsatellites = gpsStatus.MaxSatellites;
-                while (iterator.HasNext && (i < maxsatellites))    // user      visible
+                while (iterator.HasNext && (visiblesatellite < maxsatellites))    // user      visible
                 {
-                    i++;
+                    visiblesatellite++;
                     // Satellites is a Java Iterable, so each element arrives as a Java object and
                     // must be JavaCast to GpsSatellite before UsedInFix can be read.
                     GpsSatellite oSat = iterator.Next().JavaCast<GpsSatellite>();
-                    if (oSat.UsedInFix()) j++;
+                    if (oSat.UsedInFix()) usedsatellite++;
                 }
-                keshi.Text = i.ToString();
-                keyong.Text = j.ToString();
+                keshi.Text = visiblesatellite.ToString();
+                keyong.Text = usedsatellite.ToString();
                 haiba.Text = String.Format("{0:f2}", location.Altitude);
                 DisplayAddress(await ReverseGeocodeCurrentLocation());
             }
