@@ -58,7 +58,6 @@ namespace xm_Gps
             labstatus.Text = GetString(Resource.String.start);
         }
 
-        string lp;
         Location _currentLocation;
 
         /// <summary>
@@ -140,7 +139,6 @@ namespace xm_Gps
                     {
                         Java.Lang.IIterable satellites = gpsStatus.Satellites;
                         var iterator = satellites.Iterator();
-                        String Message = null;
                         int visiblesatellite = 0, usedsatellite = 0;
                         while (iterator.HasNext)      // user visible
                         {
@@ -193,8 +191,7 @@ namespace xm_Gps
             IList<Address> addressList = await geocoder.GetFromLocationAsync(
                                     _currentLocation.Latitude, _currentLocation.Longitude, 10);
 
-            Address address = addressList.FirstOrDefault();
-            return address;
+            return addressList.FirstOrDefault();
         }
 
         private void DisplayAddress(Address address)
